@@ -4,34 +4,43 @@ using Xunit;
 // The stand-in's world is static, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class PlayerTests
+/// <summary>
+/// Each test starts on a fresh copy of the example's scene.
+/// </summary>
+public abstract class SceneTest
 {
-    public PlayerTests()
+    protected SceneTest()
     {
         Engine.Reset();
+        Level.Load();
     }
 
+    protected static GameObject Find(string name)
+    {
+        return GameObject.Find(name);
+    }
+
+    protected static T Get<T>(string name)
+    {
+        return GameObject.Find(name).GetComponent<T>();
+    }
+}
+
+public class PlayerTests : SceneTest
+{
     [Fact]
     public void WalkingMovesAndFacesTheHeldKey()
     {
-        GameObject player = new GameObject("Player");
-        Movement movement = player.AddComponent<Movement>();
-        movement.rb = player.AddComponent<Rigidbody2D>();
-        movement.SR = player.AddComponent<SpriteRenderer>();
-        movement.anim = player.AddComponent<Animator>();
-        movement.JumpSF = player.AddComponent<AudioSource>();
-        movement.MovementSpeed = 5;
-
         Engine.Press("d");
         Engine.Run(10);
-        Assert.Equal(10 * 0.02f * 5, player.transform.position.x, 3);
-        Assert.False(movement.SR.flipX);
-        Assert.True(movement.anim.GetBool("IsWalking"));
+        Assert.Equal(10 * 0.02f * 5, Find("Player").transform.position.x, 3);
+        Assert.False(Get<SpriteRenderer>("Player").flipX);
+        Assert.True(Get<Animator>("Player").GetBool("IsWalking"));
 
         Engine.Release("d");
         Engine.Press("a");
         Engine.Run(1);
-        Assert.True(movement.SR.flipX);
-        Assert.True(player.transform.position.x < 1);
+        Assert.True(Get<SpriteRenderer>("Player").flipX);
+        Assert.True(Find("Player").transform.position.x < 1);
     }
 }
