@@ -54,9 +54,6 @@ public class Bear : MonoBehaviour {
             if(!wait){
                 if(Left){
                     if(transform.position.x <= MinXposition){
-                        // Setting once back to true has no effect here, since Update only checks
-                        // it and the coroutine is already running.
-                        once = true;
                         Left = false;
                         
                         // Pausing at each edge hands control to the wait branch for waitTime

@@ -52,9 +52,9 @@ public class Jack : MonoBehaviour {
         if(other.tag == "Ink"){
             Health--;
             
-            // Unlike the other enemies, death plays no sound here.
             if(Health <= 0){
                 died = true;
+                Die.Play();
                 anim.Play("JackDeath",-1,0f);
             }
         
