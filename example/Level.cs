@@ -187,8 +187,8 @@ public static class Level
         bear.anim = bearObject.GetComponent<Animator>();
         bear.StartComic = comicStarter;
         bear.rb = bearObject.GetComponent<Rigidbody2D>();
-        bear.Plane = Plane("Plane", 38, bomb);
-        bear.Plane2 = Plane("Plane2", 42, bomb);
+        bear.Plane = MakePlane("Plane", 38, bomb);
+        bear.Plane2 = MakePlane("Plane2", 42, bomb);
         bear.Player = player;
         bear.MinXposition = 35;
         bear.MaxXposition = 45;
@@ -240,7 +240,7 @@ public static class Level
         return changer;
     }
 
-    static GameObject Plane(string name, float x, GameObject bomb)
+    static GameObject MakePlane(string name, float x, GameObject bomb)
     {
         GameObject body = Body(name, x, 4, active: false);
         Plane plane = body.AddComponent<Plane>();

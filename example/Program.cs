@@ -79,6 +79,10 @@ public static class Program
     static void Send(string[] words)
     {
         GameObject target = Named(words[1]);
+        if (target == null)
+        {
+            return;
+        }
         object value = null;
         if (words.Length > 3)
         {
@@ -89,7 +93,7 @@ public static class Program
             }
             value = words[2] == "OnCollisionEnter2D" ? new Collision2D(other) : words[2] == "OnTriggerEnter2D" ? other.GetComponent<Collider2D>() : other;
         }
-        for (int i = words.Length > 4 ? int.Parse(words[4]) : 1; target != null && i > 0; i--)
+        for (int i = words.Length > 4 ? int.Parse(words[4]) : 1; i > 0; i--)
         {
             target.SendMessage(words[2], value);
         }

@@ -57,16 +57,14 @@ namespace UnityEngine
         public void SetActive(bool value)
         {
             activeSelf = value;
-            foreach (Component component in components.ToArray())
-            {
-                if (component is MonoBehaviour behaviour && value)
-                {
-                    behaviour.Wake();
-                }
-            }
             if (!value)
             {
                 Engine.coroutines.RemoveAll(routine => routine.owner.gameObject == this);
+                return;
+            }
+            foreach (Component component in components.ToArray())
+            {
+                (component as MonoBehaviour)?.Wake();
             }
         }
 
