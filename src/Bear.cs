@@ -50,7 +50,7 @@ public class Bear : MonoBehaviour {
     }
     
     IEnumerator Attack(){
-        while(true){
+        while(!died){
             if(!wait){
                 if(Left){
                     if(transform.position.x <= MinXposition){
@@ -113,6 +113,9 @@ public class Bear : MonoBehaviour {
             }
             yield return null;
         }
+        // The loop ends with the death, so nothing replaces the death animation, and the boss
+        // stands still while it plays.
+        rb.velocity = Vector2.zero;
     }
     
     

@@ -31,7 +31,7 @@ public class CookieBoss : MonoBehaviour {
     }
 
     IEnumerator Attack(){
-        while(true){
+        while(!died){
             if(GetComponent<Renderer>().isVisible){
                 // The integer overload excludes 2, so each attack is chocolate or cherry with
                 // equal odds.

@@ -39,7 +39,7 @@ public class Cotton : MonoBehaviour {
     }
     
     IEnumerator Attack(){
-        while(true){
+        while(!died){
             if(!wait){
                 if(Left){
                     if(transform.position.x <= MinXposition){
@@ -106,6 +106,9 @@ public class Cotton : MonoBehaviour {
             }
             yield return null;
         }
+        // The loop ends with the death, so nothing replaces the death animation, and the boss
+        // stands still while it plays.
+        rb.velocity = Vector2.zero;
     }
     
     

@@ -15,12 +15,15 @@ public class BossTests : SceneTest
     }
 
     /// <summary>
-    /// 20 ink hits: the death plays, and the death clip's Destroy event shows the comic.
+    /// 20 ink hits: the death plays, with the boss standing still, until the death clip's Destroy
+    /// event shows the comic.
     /// </summary>
     static void KillAndShowComic(string name, string death)
     {
         Ink(name, 20);
+        Engine.Run(200);
         Assert.Equal(death, Get<Animator>(name).state);
+        Assert.Equal(Vector2.zero, Get<Rigidbody2D>(name).velocity);
         Find(name).SendMessage("Destroy");
         Assert.True(Find("ComicStarter").activeSelf);
         Assert.Null(Find(name));
@@ -109,6 +112,7 @@ public class BossTests : SceneTest
         Engine.Run(2);
         Assert.Equal(-2, Get<Rigidbody2D>("Plane").velocity.x);
 
+        RunUntil(() => bear.rb.velocity.x != 0);
         KillAndShowComic("Bear", "TeddyDeath");
         Assert.True(bear.died);
         Assert.True(bear.Die.isPlaying);
