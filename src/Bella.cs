@@ -22,7 +22,10 @@ public class Bella : MonoBehaviour {
     }
     
     public void Idle(){
-        GetComponent<Animator>().Play("BalerineIdle",-1,0f);
+        // An Idle still pending from the last throw does not replace the death animation.
+        if(!died){
+            GetComponent<Animator>().Play("BalerineIdle",-1,0f);
+        }
     }
 
     IEnumerator ThrowBombs(){
@@ -58,7 +61,7 @@ public class Bella : MonoBehaviour {
     if(other.tag == "Ink"){
         Health--;
 
-        if(Health <= 0){
+        if(Health <= 0 && !died){
             died = true;
             Die.Play();
             GetComponent<Animator>().Play("BalerineDeath",-1,0f);

@@ -41,8 +41,8 @@ public class CookieShooter : MonoBehaviour {
         if(other.tag == "Ink"){
             Health--;
             
-            // No guard here, so every further hit replays the death sound and animation.
-            if(Health <= 0){
+            // died keeps further hits from replaying the death sound and animation.
+            if(Health <= 0 && !died){
                 died = true;
                 Die.Play();
                 anim.Play("CookieShooterDeath",-1,0f);

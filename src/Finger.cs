@@ -82,7 +82,7 @@ public class Finger : MonoBehaviour{
         if(other.tag == "Ink"){
             Health--;
 
-            if(Health <= 0){
+            if(Health <= 0 && !died){
                 died = true;
                 Die.Play();
                 anim.Play("FingerDeath",-1,0f);

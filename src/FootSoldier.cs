@@ -70,7 +70,7 @@ public class FootSoldier : MonoBehaviour {
         if(other.tag == "Ink"){
             Health--;
             
-            if(Health <= 0f){
+            if(Health <= 0f && !died){
                 died = true;
 
                 Die.Play();

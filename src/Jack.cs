@@ -52,7 +52,7 @@ public class Jack : MonoBehaviour {
         if(other.tag == "Ink"){
             Health--;
             
-            if(Health <= 0){
+            if(Health <= 0 && !died){
                 died = true;
                 Die.Play();
                 anim.Play("JackDeath",-1,0f);

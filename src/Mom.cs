@@ -28,7 +28,7 @@ public class Mom : MonoBehaviour
 	}
 	 System.Collections.IEnumerator Attack()//the method attack which is on a time fram
 		{
-		while (true)
+		while (!died)//until mom dies
 		{
 			// isVisible is true while any camera renders it, so nothing is thrown while the boss
 			// is off screen.

@@ -33,6 +33,7 @@ public class EnemyTests : SceneTest
         int thrown = Count("Bomb(Clone)");
         Engine.Run(150);
         Assert.Equal(thrown, Count("Bomb(Clone)"));
+        Assert.Equal("BalerineDeath", Get<Animator>("Bella").state);
     }
 
     [Fact]
@@ -128,6 +129,9 @@ public class EnemyTests : SceneTest
         Ink("Jack", 1);
         Assert.Equal("JackDeath", jack.anim.state);
         Assert.True(jack.Die.isPlaying);
+        jack.Die.time = 0.5f;
+        Ink("Jack", 1);
+        Assert.Equal(0.5f, jack.Die.time);
     }
 
     [Fact]
@@ -149,6 +153,8 @@ public class EnemyTests : SceneTest
         Ink("Mom", 1);
         Assert.True(Get<Mom>("Mom").died);
         Assert.True(Get<Mom>("Mom").Die.isPlaying);
+        Assert.Equal("MomDeath", Get<Animator>("Mom").state);
+        Engine.Run(201);
         Assert.Equal("MomDeath", Get<Animator>("Mom").state);
         Find("Mom").SendMessage("Destroy");
         Assert.True(Find("ComicStarter").activeSelf);
