@@ -61,6 +61,9 @@ public class RoomChanger : MonoBehaviour
     }
     IEnumerator SwitchMusic()
     {
+        // The incoming track is started and moved to LoadSongTimer once, and then plays on while
+        // it fades in.
+        bool started = false;
         while(true)
         {
             if (HomeMusic != null)
@@ -74,8 +77,12 @@ public class RoomChanger : MonoBehaviour
                     if (HomeMusic.volume == 0)
                     {
                         SaveSongTimer = HomeMusic.time;
-                        CookieMusic.Play();
-                        CookieMusic.time = LoadSongTimer;
+                        if (!started)
+                        {
+                            started = true;
+                            CookieMusic.Play();
+                            CookieMusic.time = LoadSongTimer;
+                        }
                         CookieMusic.volume += 0.05f;
                         if (CookieMusic.volume == 1)
                         {
@@ -92,8 +99,12 @@ public class RoomChanger : MonoBehaviour
                     if (HomeMusic.volume == 0)
                     {
                         SaveSongTimer = HomeMusic.time;
-                        Final.Play();
-                        Final.time = LoadSongTimer;
+                        if (!started)
+                        {
+                            started = true;
+                            Final.Play();
+                            Final.time = LoadSongTimer;
+                        }
                         Final.volume += 0.05f;
                         if (Final.volume == 1)
                         {

@@ -60,10 +60,13 @@ public class WorldTests : SceneTest
         Find("DoorToBosses").SendMessage("OnTriggerEnter2D", player);
         Assert.False(Get<Movement>("Player").enabled);
         Assert.Equal("FadeBetweenRooms", Get<Animator>("Fade").state);
-        Engine.Run(60);
+        Engine.Run(30);
+        Get<AudioSource>("BossMusic").time = 1;
+        Engine.Run(30);
         Assert.Equal(0, Get<AudioSource>("HomeMusic").volume);
         Assert.Equal(1, Get<AudioSource>("BossMusic").volume);
         Assert.True(Get<AudioSource>("BossMusic").isPlaying);
+        Assert.Equal(1, Get<AudioSource>("BossMusic").time);
         Assert.Equal(0, Find("Player").transform.position.x);
         Find("DoorHome").SendMessage("OnTriggerEnter2D", player);
         Assert.True(Get<RoomChanger>("DoorHome").once);
@@ -79,9 +82,12 @@ public class WorldTests : SceneTest
         Get<Bear>("Bear").died = true;
         Find("DoorHome").SendMessage("OnTriggerEnter2D", player);
         Assert.True(Find("EndComic").activeSelf);
-        Engine.Run(60);
+        Engine.Run(30);
+        Get<AudioSource>("FinalMusic").time = 1;
+        Engine.Run(30);
         Assert.Equal(0, Get<AudioSource>("BossMusic").volume);
         Assert.Equal(1, Get<AudioSource>("FinalMusic").volume);
+        Assert.Equal(1, Get<AudioSource>("FinalMusic").time);
         Assert.Equal(0, Get<AudioSource>("HomeMusic").volume);
         Find("Fade").SendMessage("SwitchRoom");
         Engine.Run(1);
