@@ -14,6 +14,16 @@ public class Movement : MonoBehaviour
     public float MovementSpeed;//how fast the player will move 
     public float JumpForce;//how long and how up the player will jump
     public bool IsTouchingGround;//set the part that it can touch the ground
+    private bool JumpPressed;//set in Update when w is pressed, so the next physics step sees the press
+
+    //Update runs every frame, so no press of w is missed between physics steps
+    void Update()
+    {
+        if (Input.GetKeyDown("w"))
+        {
+            JumpPressed = true;
+        }
+    }
 
     //FixedUpdate is use to make sure code is run even if the frame rate is low
     void FixedUpdate()
@@ -42,9 +52,7 @@ public class Movement : MonoBehaviour
                     
 
         }
-            // GetKeyDown inside FixedUpdate only sees the press when a physics step runs in the
-            // same frame as the press.
-            if (Input.GetKeyDown("w") && IsTouchingGround)//if the player presses w and if IsTouchingGround is true
+            if (JumpPressed && IsTouchingGround)//if the player pressed w and if IsTouchingGround is true
         {
             JumpSF.Play();
             anim.SetBool("IsJumping", true);//makes the jumping animation bool that is now true
@@ -56,6 +64,7 @@ public class Movement : MonoBehaviour
             rb.AddForce(Vector2.up * JumpForce);//add force to the player (FrogJump) and make sure it points up
 
         }
+        JumpPressed = false;//the press counts for this physics step only, so a press in the air does not jump on landing
         
 
     }

@@ -23,7 +23,7 @@ public class PlayerTests : SceneTest
     public void JumpingOnlyFromTheGround()
     {
         Engine.Press("w");
-        Engine.Run(1);
+        Engine.Run(2);
         Assert.True(Get<Movement>("Player").JumpSF.isPlaying);
         Assert.True(Get<Animator>("Player").GetBool("IsJumping"));
         Assert.Equal(300 * 0.02f, Get<Rigidbody2D>("Player").velocity.y, 3);
