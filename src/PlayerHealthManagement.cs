@@ -100,7 +100,7 @@ public class PlayerHealthManagement : MonoBehaviour
     /// </summary>
     private void OnParticleCollision(GameObject other)
     {
-        if (other.tag == "Enemy" && once)
+        if (other.tag == "Enemy" && once && hearts >= 0)
         {
             Hurt.Play();
             once = false;//once is now false
