@@ -33,7 +33,7 @@ public class RoomChanger : MonoBehaviour
     /// Static, so it is shared by every doorway: only one transition can run at a time.
     /// </summary>
     private static bool alreadyChanging;
-    bool c;
+    bool allBossesDied;
 
     void OnTriggerEnter2D(Collider2D collision)
     {
@@ -45,7 +45,7 @@ public class RoomChanger : MonoBehaviour
             {
                 if (CB.died && B.died && C.died && StartComic != null)
                 {
-                    c = true;
+                    allBossesDied = true;
                     StartComic.SetActive(true);
                 }
             }
@@ -68,7 +68,7 @@ public class RoomChanger : MonoBehaviour
         {
             if (HomeMusic != null)
             {
-                if (!c)
+                if (!allBossesDied)
                 {
                     // Steps once per frame, so the fade-out takes about 20 frames (1 / 0.05).
                     HomeMusic.volume -= 0.05f;
