@@ -18,6 +18,6 @@ public class Bomb : MonoBehaviour
     }
     public void Destroy()
     {
-        Object.Destroy(gameObject);
+        Destroy(gameObject);
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -26,7 +27,7 @@ public class Mom : MonoBehaviour
 	{
 		StartCoroutine(Attack());//start the method attack
 	}
-	 System.Collections.IEnumerator Attack()//the method attack which is on a time fram
+	 IEnumerator Attack()//the method attack which is on a time fram
 		{
 		while (!died)//until mom dies
 		{

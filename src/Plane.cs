@@ -51,7 +51,7 @@ public class Plane : MonoBehaviour {
             // Bombs spawn even when off screen; only the sound needs visibility.
             Instantiate(Bomb,transform.position-Vector3.up,Quaternion.identity);
             // Overwrites the inspector value, so BombIntervals has no effect on the timing.
-            BombIntervals = UnityEngine.Random.Range(3.2f,5.1f);
+            BombIntervals = Random.Range(3.2f,5.1f);
             yield return new WaitForSeconds(BombIntervals);
         }
     }
