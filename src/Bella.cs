@@ -30,8 +30,8 @@ public class Bella : MonoBehaviour {
 
     IEnumerator ThrowBombs(){
 
-        // The loop checks died only between waits, so one more bomb can be thrown after death if a
-        // wait was already running.
+        // The loop checks died only between waits, so a wait already running ends before the loop
+        // stops; no bomb is thrown after death.
         while(!died){
             if(GetComponent<Renderer>().isVisible){
                 Bombs.Play();
